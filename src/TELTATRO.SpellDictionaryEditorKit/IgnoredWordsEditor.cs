@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using System.Xml.XPath;
 
 using TELTATRO.CoreKit;
 using TELTATRO.XmlKit;
